@@ -1,13 +1,22 @@
 # Builds the calculator web service with Mono's mcs and hosts it with fastcgi-mono-server4
-# behind nginx, in IIS's place.
+# behind nginx, in IIS's place; builds and runs its console client.
 SVC = 001_CalculationServices
+CLI = 002_CalcClient
 RUN = $(CURDIR)/run
 
-all: $(SVC)/bin/CalculationServices.dll
+all: $(SVC)/bin/CalculationServices.dll $(CLI)/bin/CalcClient.exe
 
 $(SVC)/bin/CalculationServices.dll: $(wildcard $(SVC)/src/*.cs)
 	mkdir -p $(@D)
 	mcs -target:library -r:System.Web -r:System.Web.Services -out:$@ $^
+
+$(CLI)/bin/CalcClient.exe: $(wildcard $(CLI)/src/*.cs)
+	mkdir -p $(@D)
+	mcs -r:System.Web.Services -out:$@ $^
+
+client: all
+	grep -q calcservice.example /etc/hosts || echo '127.0.0.1 calcservice.example' >> /etc/hosts
+	mono $(CLI)/bin/CalcClient.exe
 
 start: all
 	mkdir -p $(RUN)
@@ -24,4 +33,4 @@ test: all
 	$(MAKE) start
 	bash tests/test.sh; r=$$?; $(MAKE) stop; exit $$r
 
-.PHONY: all start stop test
+.PHONY: all client start stop test

@@ -1,5 +1,6 @@
 #!/usr/bin/env bash
-# Tests the hosted calculator service over SOAP with curl; `make test` starts and stops it.
+# Tests the hosted calculator service over SOAP with curl, then the console client with the service
+# up and after it stops; `make test` starts the service.
 URL=http://127.0.0.1/calcWebService/Calc.asmx
 pass=0 fail=0 jar=$(mktemp)
 trap 'rm -f "$jar"' EXIT
@@ -10,8 +11,8 @@ call() { # method, parameters as XML, then curl's options
     --data "<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body><$m xmlns=\"http://CalculationServices.com\">$p</$m></soap:Body></soap:Envelope>" $URL
 }
 nums() { echo "<num1>$1</num1><num2>$2</num2>"; }
-check() { # name, text expected, output
-  if [[ "$3" == *"$2"* ]]; then pass=$((pass + 1)); else fail=$((fail + 1)); echo "FAIL $1: no $2 in: $3"; fi
+check() { # name, text expected, output[, text not expected]
+  if [[ "$3" == *"$2"* && ( -z "$4" || "$3" != *"$4"* ) ]]; then pass=$((pass + 1)); else fail=$((fail + 1)); echo "FAIL $1: no $2 in: $3"; fi
 }
 session() { call "$1" "$2" -b "$jar" -c "$jar"; }
 
@@ -30,6 +31,10 @@ check "memory after reset" "<MemoryRecallResult>0<" "$(session MemoryRecall)"
 wsdl=$(curl -s "$URL?wsdl")
 check description "Demonstrates a statefull web service" "$wsdl"
 check description "Divides two integers and returns the result" "$wsdl"
+
+check client "Reply from Web Service: 5" "$(make -s client < /dev/null)"
+make -s stop
+check "client without service" "refused" "$(make -s client < /dev/null)" "Reply from"
 
 echo "$pass passed, $fail failed"
 [ "$fail" -eq 0 ]
