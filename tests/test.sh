@@ -12,7 +12,7 @@ call() { # method, parameters as XML, then curl's options
 }
 nums() { echo "<num1>$1</num1><num2>$2</num2>"; }
 check() { # name, text expected, output[, text not expected]
-  if [[ "$3" == *"$2"* && ( -z "$4" || "$3" != *"$4"* ) ]]; then pass=$((pass + 1)); else fail=$((fail + 1)); echo "FAIL $1: no $2 in: $3"; fi
+  if [[ "$3" == *"$2"* && ( -z "$4" || "$3" != *"$4"* ) ]]; then pass=$((pass + 1)); else fail=$((fail + 1)); echo "FAIL $1: wanted $2${4:+ and no $4} in: $3"; fi
 }
 session() { call "$1" "$2" -b "$jar" -c "$jar"; }
 
